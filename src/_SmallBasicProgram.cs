@@ -19,7 +19,7 @@ internal sealed class _SmallBasicProgram
     SmallBasicEV3Extension.Motor.Start(new Primitive("C"), -100d);
     SmallBasicEV3Extension.Sensor.SetMode(1d, 0d);
     positiongerade = 0d;
-    zeile = 0d;
+    zeile = 1d;
     multiplikator = 1d;
     // Three passes, schicht 2 to 4; each raises the depth limit in 4000 steps, so the limits are
     // 8000, 12000 and 16000.
@@ -48,7 +48,7 @@ internal sealed class _SmallBasicProgram
           }
           if (Primitive.ConvertToBoolean(fahrweg < 0d))
           {
-            SmallBasicEV3Extension.Motor.Move(new Primitive("B"), 100d, fahrweg, new Primitive("True"));
+            SmallBasicEV3Extension.Motor.Move(new Primitive("B"), 100d, positiongerade - positionneu, new Primitive("True"));
           }
           SmallBasicEV3Extension.Motor.Move(new Primitive("A"), 100d, 209d * multiplikator, new Primitive("True"));
           // zeile is shared by both loops and all passes; each step consumes the next file line.
@@ -82,7 +82,7 @@ internal sealed class _SmallBasicProgram
           }
           if (Primitive.ConvertToBoolean(fahrweg < 0d))
           {
-            SmallBasicEV3Extension.Motor.Move(new Primitive("B"), 100d, fahrweg, new Primitive("True"));
+            SmallBasicEV3Extension.Motor.Move(new Primitive("B"), 100d, positiongerade - positionneu, new Primitive("True"));
           }
           SmallBasicEV3Extension.Motor.Move(new Primitive("A"), -100d, 209d, new Primitive("True"));
           zeile = zeile + 1d;
